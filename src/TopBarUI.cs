@@ -1,5 +1,4 @@
 using UnityEngine;
-using GoogleMobileAds.Api;
 
 /// <summary>
 /// Top bar of the menu screens: store, more games, rate, daily bonus, reward video and purchase
