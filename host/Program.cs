@@ -15,14 +15,19 @@ public static class Program
 		Engine.Output = Console.WriteLine;
 		Scenes.Register();
 		Application.LoadLevel(0);
-		Engine.Step();
-		Engine.Step();
+		Frame();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
 			Run(line.Trim());
-			Engine.Step();
+			Frame();
 		}
+	}
+
+	// One frame; a scene loaded at its end gets its first frame too, as the player sees it.
+	public static void Frame()
+	{
+		while (Engine.Step()) { }
 	}
 
 	public static void Run(string line)
