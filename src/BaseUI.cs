@@ -55,8 +55,8 @@ public class BaseUI : MonoBehaviour {
             }
         }
         Time.timeScale = 1.0f;
-		// Removing the panel closes the pause screen.
-		Destroy(this.gameObject);
+		// Hiding the panel closes the pause screen; PauseBtnPressed shows it again.
+		gameObject.SetActive(false);
     }
 
 	#endregion

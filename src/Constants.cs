@@ -80,8 +80,7 @@ public static class Constants {
 
 	public static int GetTotalScore()
 	{
-		// Score is saved under the cash key, so it reads and changes the same value as cash.
-		return PlayerPrefs.GetInt("TotalCash", 0);
+		return PlayerPrefs.GetInt("TotalScore", 0);
 	}
 	
 	public static void SetTotalScore(int val)
@@ -93,7 +92,7 @@ public static class Constants {
             tempVal = 0;
         }
 		
-		PlayerPrefs.SetInt("TotalCash", tempVal);
+		PlayerPrefs.SetInt("TotalScore", tempVal);
 	}
 
 }

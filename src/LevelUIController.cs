@@ -9,12 +9,13 @@ public class LevelUIController : MonoBehaviour {
 	public GameObject loadingPanel;
 	public GameObject StoreUI;
     /// <summary>
-    /// Stays 1; nothing here reads the saved count, so only the first stage button is enabled.
+    /// The saved count for the selected mission, read in Start; that many stage buttons are enabled.
     /// </summary>
     int unlockedLevels = 1;
 
 	void Start () {
 
+        unlockedLevels = Singleton<GameController>.Instance.GetUnlockLevels();
         StartCoroutine(InstantiateStages());
         print("uk : Level Selection");
 
@@ -60,8 +61,9 @@ public class LevelUIController : MonoBehaviour {
     
 	
 
-    public void Play()
+    public void Play(int level)
     {
+		Singleton<GameController>.Instance.SelectedLevel = level;
 		
 		GameObject _object = GameObject.FindGameObjectWithTag("Admob");
 		

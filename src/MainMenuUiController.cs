@@ -29,6 +29,7 @@ public class MainMenuUiController : MonoBehaviour {
     static int removeads_popupcounter = 3;
     void Start()
     {
+        PlayerPrefs.SetInt("RemoveCounter", PlayerPrefs.GetInt("RemoveCounter") + 1);
         if (PlayerPrefs.GetInt("removeads", 0) == 1)
         {
             

@@ -182,8 +182,10 @@ public class UIManager : MonoBehaviour {
     }
     public void GameCompleted()
     {
-        // 2 makes Fading skip its whole body, so no level complete screen is built by this call.
-        StartCoroutine(Fading(LevelComppleteUI_Prefab, 2));
+        Singleton<GameController>.Instance.isGameCompleted = true;
+        Singleton<GameController>.Instance.cameFromLevelCompleted = 1;
+        Singleton<GameController>.Instance.SetUnlockLevels();
+        StartCoroutine(Fading(LevelComppleteUI_Prefab, 1));
 		IntegrationManager.Instance.ShowVideoAds("Unity");
     }
 

@@ -90,5 +90,11 @@ public class RuleTests : EngineTest
 
 		Constants.SetTotalScore(-50);
 		Assert.Equal(0, Constants.GetTotalScore());
+
+		// Score and cash are saved apart.
+		Constants.SetTotalScore(40);
+		Constants.SetTotalCash(100);
+		Assert.Equal(40, Constants.GetTotalScore());
+		Assert.Equal(100, Constants.GetTotalCash());
 	}
 }
