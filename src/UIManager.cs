@@ -90,7 +90,7 @@ public class UIManager : MonoBehaviour {
         if (Singleton<GameController>.Instance.isGameCompleted)
             return;
 
-        if (Input.GetKey(KeyCode.F))
+        if (Input.GetKeyDown(KeyCode.F))
         {
             FireBtn(true);
         }
