@@ -90,10 +90,19 @@ namespace Heyzap
 		public static bool IsAvailable() => fetched;
 		public static void SetDisplayListener(AdDisplayListener adListener) => listener = adListener;
 
+		// The video is ready on the next frame, as a real fetch completes later.
 		public static void Fetch()
 		{
-			fetched = HeyzapAds.started;
-			Debug.Log(fetched ? "Heyzap: rewarded video fetched" : "Heyzap: not started");
+			if (!HeyzapAds.started)
+			{
+				Debug.Log("Heyzap: not started");
+				return;
+			}
+			Engine.NextFrame(() =>
+			{
+				fetched = true;
+				Debug.Log("Heyzap: rewarded video fetched");
+			});
 		}
 
 		public static void Show()

@@ -12,15 +12,17 @@ using Xunit;
 /// </summary>
 public abstract class EngineTest : IDisposable
 {
+	// The scripts' statics as a new run starts with them.
+	static readonly (FieldInfo field, object value)[] firstStatics = typeof(GameController).Assembly.GetTypes()
+		.Where(t => !t.ContainsGenericParameters)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.Select(f => (f, f.GetValue(null))).ToArray();
+
 	protected EngineTest()
 	{
 		Engine.Reset();
-		foreach (var type in typeof(GameController).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters && !t.Name.Contains('<')))
-		{
-			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var (field, value) in firstStatics) field.SetValue(null, value);
 	}
 
 	public void Dispose() => Assert.DoesNotContain(Engine.Logs, l => l.StartsWith("Exception"));

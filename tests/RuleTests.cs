@@ -1,45 +1,32 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
-using static EconomyManager;
 
-public class RuleTests : EngineTest
+public class RuleTests : JobTest
 {
-	static Text Label() => new GameObject().AddComponent<Text>();
-
 	[Fact]
 	public void J29_Economy()
 	{
-		var go = new GameObject("EconomyManager");
-		var economy = go.AddComponent<EconomyManager>();
-		var design = new LevelDesign { Gold = 50, Cash = 100, LevelXP = 80, KillXP = 40 };
-		economy.economymanager = new[] { new Economy { Level = 1, Leveldesign = design, enemy = new[] { new Enemy { XP = 5, CountPerLevel = 4 }, new Enemy { XP = 10, CountPerLevel = 2 } } } };
-		economy.LevelXPThreshold = new[] { 0, 100, 200 };
-		var popup = economy.popup = new EconomyManager.PopUp { PopUpObject = new GameObject("PopUp") };
-		popup.PopUpObject.SetActive(false);
-		popup.Coin = Label(); popup.Cash = Label(); popup.XP = Label(); popup.Level = Label();
-		popup.LevelBar = Label(); popup.XPBar = Label(); popup.LevelNumber = Label();
-		popup.Home = go.AddComponent<Button>();
-		popup.Replay = new GameObject().AddComponent<Button>();
-		Engine.Step();
+		var economy = Find<EconomyManager>();
+		var popup = economy.popup;
 		Assert.Equal(1, economy.GetCurrentLevel());
 		Assert.Equal(1, economy.GetCurrentXPLevel());
 
-		// 120 XP against a threshold of 100: one level up, 20 kept.
 		economy.GameWon();
 		Assert.True(popup.PopUpObject.activeSelf);
-		Assert.Equal(new[] { "50", "100", "120", "2", "1" }, new[] { popup.Coin.text, popup.Cash.text, popup.XP.text, popup.Level.text, popup.LevelNumber.text });
-		Assert.Equal(20, PlayerPrefs.GetInt("XP"));
+		Assert.Equal(new[] { "50", "100", "90", "1", "1" }, new[] { popup.Coin.text, popup.Cash.text, popup.XP.text, popup.Level.text, popup.LevelNumber.text });
 		popup.Home.onClick.Invoke();
 		Assert.False(popup.PopUpObject.activeSelf);
 
-		// A replay pays a quarter of the cash.
+		// A replay pays a quarter of the cash; 180 XP against a threshold of 100: one level up, 80 kept.
 		economy.GameWon();
-		Assert.Equal("25", popup.Cash.text);
+		Assert.Equal(new[] { "25", "2" }, new[] { popup.Cash.text, popup.Level.text });
+		Assert.Equal(80, PlayerPrefs.GetInt("XP"));
 		popup.Replay.onClick.Invoke();
 		Assert.False(popup.PopUpObject.activeSelf);
 
-		Assert.Equal(40, economy.KillXP(1));
+		economy.OnButtonKill(1);
+		Assert.True(Logged("Kill Reward = 25"));
+		Assert.Equal(15, economy.KillXP(1));
 		economy.IncrementLevel();
 		Assert.Equal(2, economy.GetCurrentLevel());
 		economy.SetCurrentLevel(1);
