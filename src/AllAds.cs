@@ -92,12 +92,18 @@ public class AllAds : MonoBehaviour
     }
     public void ShowBanner()
     {
-        banner.Show();
+        if (banner != null)
+        {
+            banner.Show();
+        }
     }
 
     public void HideBanner()
     {
-        banner.Hide();
+        if (banner != null)
+        {
+            banner.Hide();
+        }
     }
     
 

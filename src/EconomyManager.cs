@@ -137,7 +137,7 @@ public class EconomyManager : MonoBehaviour
     {
         int TempCash = 0;
         // The first clear pays full cash and writes Replay_N. Later calls pay a quarter using
-        // integer division: Cash 10 gives 2. OnButtonKill counts as a call too.
+        // integer division: Cash 10 gives 2.
         if (!PlayerPrefs.HasKey("Replay_"+ Level))
         {
             TempCash = economymanager[Level - 1].Leveldesign.Cash;
@@ -249,7 +249,7 @@ public class EconomyManager : MonoBehaviour
     // To Get the Kill Rewards of the Enemy
     public void OnButtonKill(int Level)
     {
-        print("Kill Reward = " + CashforThisLevel(Level));
+        print("Kill Reward = " + (PlayerPrefs.HasKey("Replay_" + Level) ? economymanager[Level - 1].Leveldesign.Cash / 4 : economymanager[Level - 1].Leveldesign.Cash));
     }
 
 
