@@ -6,7 +6,7 @@ using Xunit;
 public class LevelSelectionTests : JobTest
 {
 	[Fact]
-	public void J16_Stages()
+	public void Stages()
 	{
 		PlayerPrefs.SetInt("1_", 3);
 		Load("MissionSelection");
@@ -16,7 +16,7 @@ public class LevelSelectionTests : JobTest
 	}
 
 	[Fact]
-	public void J17_PlayAStage()
+	public void PlayAStage()
 	{
 		Load("MissionSelection");
 		Engine.Logs.Clear();
@@ -29,7 +29,7 @@ public class LevelSelectionTests : JobTest
 	}
 
 	[Fact]
-	public void J18_Back()
+	public void Back()
 	{
 		Load("MissionSelection");
 		var screen = Find<LevelUIController>();

@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests : JobTest
 {
 	[Fact]
-	public void J1_MenuOpens()
+	public void MenuOpens()
 	{
 		Assert.True(Logged("AdMob: banner shown") && Logged("Sound: MainMenuMusic") && Logged("Analytics: Main Menu Screen"));
 		Assert.Equal("0", Text("TotalCash"));
@@ -26,7 +26,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J2_Play()
+	public void Play()
 	{
 		var fading = Singleton<GameController>.Instance.GetComponent<Fading>();
 		Find<MainMenuUiController>().Play();
@@ -38,7 +38,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J3_Spin()
+	public void Spin()
 	{
 		var menu = Find<MainMenuUiController>();
 		menu.SpinPressed();
@@ -49,7 +49,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J4_Settings()
+	public void Settings()
 	{
 		Find<MainMenuUiController>().settingPressed();
 		Wait(1);
@@ -58,7 +58,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J5_Exit()
+	public void Exit()
 	{
 		Find<MainMenuUiController>().CrossPressed();
 		Wait(1);
@@ -66,7 +66,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J6_MoreGames()
+	public void MoreGames()
 	{
 		Find<MainMenuUiController>().OpenMoreGamePanel();
 		Assert.True(Shown("MoreGamesPanel"));
@@ -79,14 +79,14 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J7_FreeCash()
+	public void FreeCash()
 	{
 		Find<MainMenuUiController>().FreeCashPressed();
 		Assert.Equal("Store", ParentOf("FreeCashScreen(Clone)"));
 	}
 
 	[Fact]
-	public void J8_RemoveAdsLater()
+	public void RemoveAdsLater()
 	{
 		Load("MainMenuScene");
 		Assert.False(Shown("RemoveAdsPopUp"));
@@ -101,7 +101,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J9_Store()
+	public void Store()
 	{
 		Constants.setSound(1);
 		Find<TopBarUI>().StoreBtnPressed();
@@ -110,21 +110,21 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J10_DailyBonus()
+	public void DailyBonus()
 	{
 		Find<TopBarUI>().dailyBonus();
 		Assert.True(Shown("DailyBonusPanel"));
 	}
 
 	[Fact]
-	public void J11_RateUs()
+	public void RateUs()
 	{
 		Find<TopBarUI>().RateUs();
 		Assert.True(Logged("Open URL https://play.google.com/store/apps/details?id=com.example.carchase"));
 	}
 
 	[Fact]
-	public void J12_WatchVideoForCash()
+	public void WatchVideoForCash()
 	{
 		Find<TopBarUI>().WatchVideo();
 		Assert.Equal("Watch Video", Text("Title"));
@@ -138,7 +138,7 @@ public class MenuTests : JobTest
 	[Theory]
 	[InlineData(ShowResult.Skipped, "Your Skipped")]
 	[InlineData(ShowResult.Failed, "Check Your Connection")]
-	public void J12_VideoNotWatched(ShowResult result, string message)
+	public void VideoNotWatched(ShowResult result, string message)
 	{
 		Advertisement.nextResult = result;
 		Find<TopBarUI>().WatchVideo();
@@ -149,7 +149,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J13_HeyzapRewarded()
+	public void HeyzapRewarded()
 	{
 		Program.Frame();
 		var ads = Find<AllAds>();
@@ -170,7 +170,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J14_Ads()
+	public void Ads()
 	{
 		Assert.True(Logged("AdMob: started with banner admob-banner-test") && Logged("AdMob: interstitial loaded"));
 		Assert.True(Logged("Heyzap: started heyzap-test") && Logged("Unity Ads: started unity-ads-test in test mode"));
@@ -194,7 +194,7 @@ public class MenuTests : JobTest
 	}
 
 	[Fact]
-	public void J15_Purchases()
+	public void Purchases()
 	{
 		var topBar = Find<TopBarUI>();
 		// Billing connects on the next frame; nothing is asked before.

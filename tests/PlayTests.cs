@@ -7,7 +7,7 @@ public class PlayTests : JobTest
 	public PlayTests() => Load("PlayScene");
 
 	[Fact]
-	public void J19_HudStarts()
+	public void HudStarts()
 	{
 		Assert.True(Shown("ControlPanel"));
 		Assert.Equal(new[] { "0/3", "60", "3" }, new[] { Text("TargetStatus"), Text("Timer"), Text("MissileCount") });
@@ -20,7 +20,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J20_TimeRunsOut()
+	public void TimeRunsOut()
 	{
 		Wait(10);
 		Assert.Equal("50", Text("Timer"));
@@ -33,7 +33,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J21_Fire()
+	public void Fire()
 	{
 		var ui = Find<UIManager>();
 		ui.FireBtn(true);
@@ -51,7 +51,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J22_Missiles()
+	public void Missiles()
 	{
 		Find<UIManager>().MissileBtn();
 		Assert.Equal("2", Text("MissileCount"));
@@ -63,7 +63,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J23_Refresh()
+	public void Refresh()
 	{
 		var ui = Find<UIManager>();
 		var car = Find<PlayerController>().transform;
@@ -83,7 +83,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J24_Controls()
+	public void Controls()
 	{
 		var ui = Find<UIManager>();
 		var car = Find<RCCCarControllerV2>();
@@ -101,7 +101,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J25_Pause()
+	public void Pause()
 	{
 		var ui = Find<UIManager>();
 		ui.PauseBtnPressed();
@@ -114,7 +114,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J26_LevelComplete()
+	public void LevelComplete()
 	{
 		Find<UIManager>().GameCompleted();
 		Assert.True(Logged("Unity Ads: video shown"));
@@ -129,7 +129,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J27_GameplayCalls()
+	public void GameplayCalls()
 	{
 		var ui = Find<UIManager>();
 		ui.UITargetStatus(1);
@@ -146,7 +146,7 @@ public class PlayTests : JobTest
 	}
 
 	[Fact]
-	public void J28_EndScreens()
+	public void EndScreens()
 	{
 		var ui = Find<UIManager>();
 		ui.PauseBtnPressed();

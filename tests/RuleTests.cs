@@ -4,7 +4,7 @@ using Xunit;
 public class RuleTests : JobTest
 {
 	[Fact]
-	public void J29_Economy()
+	public void Economy()
 	{
 		var economy = Find<EconomyManager>();
 		var popup = economy.popup;
@@ -34,7 +34,7 @@ public class RuleTests : JobTest
 	}
 
 	[Fact]
-	public void J30_LevelUnlocking()
+	public void LevelUnlocking()
 	{
 		var game = Singleton<GameController>.Instance;
 		game.SelectedMission = 2;
@@ -58,7 +58,7 @@ public class RuleTests : JobTest
 	}
 
 	[Fact]
-	public void J31_SavedSettingsAndStock()
+	public void SavedSettingsAndStock()
 	{
 		Assert.True(Constants.isSoundOn() && Constants.isMusicOn());
 		Constants.setSound(1);
