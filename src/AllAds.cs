@@ -184,7 +184,7 @@ public class AllAds : MonoBehaviour
         if (adState.Equals("fetched_failed"))
         {
             IntegrationManager.Instance.StatusTextChange("HZ FAiled");
-            GameObject go = Instantiate(PopUp) as GameObject;
+            GameObject go = Instantiate(PopUp);
             go.GetComponent<PopUp>().setPopUp("Sorry!", "Check Your Connection", "Ok","ok");
             // Passing false keeps the prefab's local layout under Parent instead of its world
             // position.
@@ -195,7 +195,7 @@ public class AllAds : MonoBehaviour
         if (adState.Equals("incentivized_result_complete"))
         {
             IntegrationManager.Instance.StatusTextChange("HZ Complete");
-            GameObject go = Instantiate(PopUp) as GameObject;
+            GameObject go = Instantiate(PopUp);
             go.GetComponent<PopUp>().setPopUp("Congratulation", "You Earn 100 cash", "Ok", "ok");
             go.transform.SetParent(Parent.transform, false);
             // A completed view adds 100 cash, then refreshes the top bar so it shows the new
@@ -207,7 +207,7 @@ public class AllAds : MonoBehaviour
                 if (adState.Equals("incentivized_result_incomplete"))
                 {
                     IntegrationManager.Instance.StatusTextChange("HZ incomplete");
-                    GameObject go = Instantiate(PopUp) as GameObject;
+                    GameObject go = Instantiate(PopUp);
                     go.GetComponent<PopUp>().setPopUp("Sorry!", "Your Skipped", "Ok", "ok");
                     go.transform.SetParent(Parent.transform, false);
                 }
@@ -236,7 +236,7 @@ public class AllAds : MonoBehaviour
                 {
 
                     IntegrationManager.Instance.StatusTextChange("U Finish");
-                    GameObject go = Instantiate(PopUp) as GameObject;
+                    GameObject go = Instantiate(PopUp);
                     go.GetComponent<PopUp>().setPopUp("Congratulation", "You Earn 100 cash", "Ok", "ok");
                     go.transform.SetParent(Parent.transform, false);
                     Constants.SetTotalCash(100);
@@ -247,7 +247,7 @@ public class AllAds : MonoBehaviour
                 if (result.ToString() == "Skipped")
                 {
                     IntegrationManager.Instance.StatusTextChange("U skip");
-                    GameObject go = Instantiate(PopUp) as GameObject;
+                    GameObject go = Instantiate(PopUp);
                     go.GetComponent<PopUp>().setPopUp("Sorry!", "Your Skipped", "Ok", "ok");
                     go.transform.SetParent(Parent.transform, false);
 
@@ -256,7 +256,7 @@ public class AllAds : MonoBehaviour
                 if (result.ToString() == "Failed")
                 {
                     IntegrationManager.Instance.StatusTextChange("U Fail");
-                    GameObject go = Instantiate(PopUp) as GameObject;
+                    GameObject go = Instantiate(PopUp);
                     go.GetComponent<PopUp>().setPopUp("Sorry!", "Check Your Connection", "Ok", "ok");
                     go.transform.SetParent(Parent.transform, false);
                 }

@@ -77,7 +77,7 @@ public class MainMenuUiController : MonoBehaviour {
     }
     public void FreeCashPressed()
     {
-        GameObject go = Instantiate(freeCashUI) as GameObject;
+        GameObject go = Instantiate(freeCashUI);
         go.transform.SetParent(StoreUI.gameObject.transform, false);
 
 

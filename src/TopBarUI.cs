@@ -99,7 +99,7 @@ public class TopBarUI : MonoBehaviour
 		{
 			Singleton<GameController>.Instance.soundController.ButtonClick();
 		}
-        GameObject popUps = Instantiate(popUp) as GameObject;
+        GameObject popUps = Instantiate(popUp);
         popUps.GetComponent<PopUp>().setPopUp("Watch Video", "Watch Video to get Cash.", "Watch Video", "watch_video");
         // Passing false keeps the prefab's local layout instead of its world position under the
         // new parent.

@@ -176,7 +176,7 @@ public class UIManager : MonoBehaviour {
 
     public void CoinParticle()
     {
-        GameObject obj = Instantiate(coin_particle) as GameObject;
+        GameObject obj = Instantiate(coin_particle);
         obj.transform.SetParent(CoinEffectPos.transform, false);
         Destroy(obj, 1.0f);
     }
@@ -284,7 +284,7 @@ public class UIManager : MonoBehaviour {
 
         // Pauses the game; the spawned screen's buttons must set the time scale back to 1.
         Time.timeScale = 0;
-        GameObject obj = Instantiate(objPrefab) as GameObject;
+        GameObject obj = Instantiate(objPrefab);
         obj.transform.SetParent(UIParent.transform, false);
         }
 

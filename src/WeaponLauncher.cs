@@ -12,7 +12,7 @@ public class WeaponLauncher : MonoBehaviour
 
 	public void Shoot()
 	{
-		GameObject shot = Instantiate(projectile) as GameObject;
+		GameObject shot = Instantiate(projectile);
 		shot.transform.position = transform.position;
 		shot.transform.rotation = transform.rotation;
 		Destroy(shot, lifeTime);
