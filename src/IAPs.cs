@@ -6,7 +6,6 @@ using UnityEngine.UI;
 /// </summary>
 public class IAPs : MonoBehaviour
 {
-    public IAPs() { }
     protected static IAPs _instance = null;
     public static IAPs Instance
     {

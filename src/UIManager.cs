@@ -155,9 +155,8 @@ public class UIManager : MonoBehaviour {
     {
         if (playerWeaponLauncher[1].isFireMissile)
         {
-            int tempVal = Constants.GetTotalMissile();
             // No shot when the saved count is 0; the label is refreshed either way.
-            if (tempVal > 0)
+            if (Constants.GetTotalMissile() > 0)
             {
                 playerWeaponLauncher[1].Shoot();
             }
@@ -169,8 +168,7 @@ public class UIManager : MonoBehaviour {
     {
 
 
-		int tempVal = Constants.GetTotalMissile();
-        missileCount_txt.text = tempVal.ToString();
+        missileCount_txt.text = Constants.GetTotalMissile().ToString();
     }
 
 
@@ -204,8 +202,7 @@ public class UIManager : MonoBehaviour {
     public void ControlSwitchingBtnClicked()
     {
 		// Flips the saved mode between 0 (buttons) and 1 (tilt), then applies it.
-		int count = PlayerPrefs.GetInt("WhichCarControlSelect", 0);
-		if (count == 0)
+		if (PlayerPrefs.GetInt("WhichCarControlSelect", 0) == 0)
 		{
 			PlayerPrefs.SetInt("WhichCarControlSelect", 1);
 		}
@@ -221,8 +218,7 @@ public class UIManager : MonoBehaviour {
     {
         print("Control Switching call ");
 
-        int count = PlayerPrefs.GetInt("WhichCarControlSelect", 0);
-        if (count == 0)
+        if (PlayerPrefs.GetInt("WhichCarControlSelect", 0) == 0)
         {
             ButtonsControl();
             
